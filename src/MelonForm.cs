@@ -276,7 +276,7 @@ namespace FENLETEC.Melon
 
             // The menu file is read as XML despite its .ini extension. The path is fixed relative
             // to the folder the program starts from.
-            string menuDataFile = Application.StartupPath + "\\menu\\menu.ini";
+            string menuDataFile = Application.StartupPath + Path.DirectorySeparatorChar + "menu" + Path.DirectorySeparatorChar + "menu.ini";
 
             if (!File.Exists(menuDataFile))
             {
@@ -309,7 +309,7 @@ namespace FENLETEC.Melon
                                 {
                                     //Obsługa względnej lokalizacji pliku
                                     icon = icon.Remove(0, 2);
-                                    icon = Application.StartupPath + "\\menu" + icon;
+                                    icon = Application.StartupPath + Path.DirectorySeparatorChar + "menu" + icon;
                                 }
 
                                 // If the icon file is missing, the default icon from resources
@@ -486,7 +486,7 @@ namespace FENLETEC.Melon
                                 {
                                     //Obsługa względnej lokalizacji pliku
                                     icon = icon.Remove(0, 2);
-                                    icon = Application.StartupPath + "\\menu" + icon;
+                                    icon = Application.StartupPath + Path.DirectorySeparatorChar + "menu" + icon;
                                 }
 
                                 if (File.Exists(icon))
@@ -520,7 +520,7 @@ namespace FENLETEC.Melon
                                 {
                                     //Obsługa względnej lokalizacji pliku
                                     backImg = backImg.Remove(0, 2);
-                                    backImg = Application.StartupPath + "\\menu" + backImg;
+                                    backImg = Application.StartupPath + Path.DirectorySeparatorChar + "menu" + backImg;
                                 }
                                 if (File.Exists(backImg))
                                 {
@@ -595,7 +595,7 @@ namespace FENLETEC.Melon
 
                             // The "Bin folder" value is joined with the executable name. For
                             // example, a folder of C:\App\bin gives C:\App\bin\Legalis.exe.
-                            run = (string)legalisPath.GetValue("Bin folder") + "\\Legalis.exe";
+                            run = (string)legalisPath.GetValue("Bin folder") + Path.DirectorySeparatorChar + "Legalis.exe";
 
                         }
                         else
@@ -604,7 +604,7 @@ namespace FENLETEC.Melon
 
                             if (legalisPath != null)
                             {
-                                run = (string)legalisPath.GetValue("Bin folder") + "\\LegalisNC.exe";
+                                run = (string)legalisPath.GetValue("Bin folder") + Path.DirectorySeparatorChar + "LegalisNC.exe";
                             }
                             else
                             {
@@ -612,7 +612,7 @@ namespace FENLETEC.Melon
 
                                 if (legalisPath != null)
                                 {
-                                    run = (string)legalisPath.GetValue("Bin folder") + "\\LegalisIC.exe";
+                                    run = (string)legalisPath.GetValue("Bin folder") + Path.DirectorySeparatorChar + "LegalisIC.exe";
                                 }
                                 else
                                 {
