@@ -437,6 +437,7 @@ namespace FENLETEC.Melon
                             //
                             tsmenuitem.Name = "TSMenuItem_" + num.ToString();
                             tsmenuitem.Size = new System.Drawing.Size(179, 22);
+                            tsmenuitem.Tag = num;
 
                             this.plikTSMenuItem.DropDownItems.Add(tsmenuitem);
 
@@ -473,6 +474,7 @@ namespace FENLETEC.Melon
 
                                 ((Button)buttons[num]).Click += new EventHandler(this.Run_Click);
                                 ((ToolStripButton)TSbuttons[num]).Click += new EventHandler(this.Run_Click);
+                                ((ToolStripMenuItem)TSMenuItems[num]).Click += new EventHandler(this.Run_Click);
                             }
                             break;
 
@@ -551,15 +553,15 @@ namespace FENLETEC.Melon
             String run = "";
             int num;
 
-            // Both buttons and toolbar buttons share this handler. Both carry their index as a
-            // boxed int in Tag.
+            // Buttons, toolbar buttons and Plik menu entries share this handler. All carry their
+            // index as a boxed int in Tag.
             if (sender.GetType().Name == "Button")
             {
                 num = (Int32)((Button)sender).Tag;
             }
             else
             {
-                num = (Int32)((ToolStripButton)sender).Tag;
+                num = (Int32)((ToolStripItem)sender).Tag;
             }
 
             run = (String)ToRun[num];
