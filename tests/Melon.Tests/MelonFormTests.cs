@@ -33,5 +33,87 @@ namespace Melon.Tests
                 Assert.Equal(texts[i], PlikItems(form)[i].Text);
             }
         }
+
+        [Fact]
+        public void FoldsIntoTheTopBarAndBack()
+        {
+            MelonForm form = Open(TwoButtons);
+            form.Location = new Point(40, 50);
+            ToolStrip toolStrip = Field<ToolStrip>(form, "melonToolStrip");
+
+            Call(form, "MelonForm_DoubleClick", form, System.EventArgs.Empty);
+            Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
+            Assert.Equal(new Point(0, 0), form.Location);
+            Assert.Equal(toolStrip.Height, form.Height);
+            Assert.True(toolStrip.Visible);
+            Assert.False(form.MainMenuStrip.Visible);
+
+            // The pointer rests below the bar, so leaving it closes the bar.
+            Call(form, "StartMenuForm_MouseLeave", form, System.EventArgs.Empty);
+            // The 1 px strip; Mono keeps a window at least 2 px high.
+            Assert.InRange(form.Height, 1, 2);
+            Call(form, "StartMenuForm_MouseEnter", form, System.EventArgs.Empty);
+            Assert.Equal(toolStrip.Height, form.Height);
+
+            Call(form, "MelonForm_DoubleClick", form, System.EventArgs.Empty);
+            Assert.Equal(FormBorderStyle.Fixed3D, form.FormBorderStyle);
+            Assert.Equal(new Size(800, 600), form.Size);
+            Assert.Equal(new Point(40, 50), form.Location);
+            Assert.False(toolStrip.Visible);
+            Assert.True(form.MainMenuStrip.Visible);
+        }
+
+        [Fact]
+        public void TrayHidesShowsAndCloses()
+        {
+            MelonForm form = Open(TwoButtons);
+            ToolStripMenuItem hide = Field<ToolStripMenuItem>(form, "ukryjToolStripMenuItem");
+
+            hide.PerformClick();
+            Assert.False(form.Visible);
+            Assert.Equal("Pokaż", hide.Text);
+            hide.PerformClick();
+            Assert.True(form.Visible);
+            Assert.Equal("Ukryj", hide.Text);
+
+            // A right click on the tray icon leaves the window; a left click hides it.
+            Call(form, "MelonNotifyIcon_MouseClick", form, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+            Assert.True(form.Visible);
+            Call(form, "MelonNotifyIcon_MouseClick", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Assert.False(form.Visible);
+
+            Field<ToolStripMenuItem>(form, "zamknijToolStripMenuItem").PerformClick();
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void AboutOpensOwnedByTheWindow()
+        {
+            MelonForm form = Open(TwoButtons);
+            Form about = null;
+            bool modal = false;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open is melonAbout)
+                    {
+                        about = open;
+                        modal = open.Modal;
+                        timer.Stop();
+                        open.Close();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+
+            ((ToolStripMenuItem)form.MainMenuStrip.Items["pomocTSMenuItem"]).DropDownItems["oProgramieTSMenuItem"].PerformClick();
+
+            Assert.NotNull(about);
+            Assert.Same(form, about.Owner);
+            Assert.True(modal);
+        }
     }
 }
