@@ -251,10 +251,10 @@ namespace FENLETEC.Melon
 
             if (!this.InitFromFile())
             {
-                // If the menu file is missing, a message is shown and the application is asked to
-                // exit.
+                // If the menu file is missing, a message is shown and the window closes as soon as
+                // it loads, which ends the message loop and the application.
                 MessageBox.Show("Nie znaleziono pliku konfiguracyjnego !!!");
-                Application.Exit();
+                this.Load += delegate { this.Close(); };
             }
         }
 		
@@ -284,8 +284,8 @@ namespace FENLETEC.Melon
             }
 
             // Elements are matched by name only, at any depth. Unknown names are skipped.
-            XmlReader reader = XmlReader.Create(menuDataFile);
-
+            // The reader is closed also when a malformed file or value throws.
+            using (XmlReader reader = XmlReader.Create(menuDataFile))
             while (reader.Read())
             {
                 if (reader.IsStartElement())
@@ -305,7 +305,7 @@ namespace FENLETEC.Melon
                                 // A leading ".." is replaced by the startup folder plus \menu. For
                                 // example, "..\img\a.ico" becomes StartupPath\menu\img\a.ico. The
                                 // www and run values use the startup folder without \menu.
-                                if ((icon.Length > 0) && (icon[0] == '.') && (icon[1] == '.'))
+                                if ((icon.Length > 1) && (icon[0] == '.') && (icon[1] == '.'))
                                 {
                                     //Obsługa względnej lokalizacji pliku
                                     icon = icon.Remove(0, 2);
@@ -535,8 +535,6 @@ namespace FENLETEC.Melon
                 }
             }
 
-            reader.Close();
-
             return true;
 
         }
@@ -598,6 +596,7 @@ namespace FENLETEC.Melon
                             // The "Bin folder" value is joined with the executable name. For
                             // example, a folder of C:\App\bin gives C:\App\bin\Legalis.exe.
                             run = (string)legalisPath.GetValue("Bin folder") + Path.DirectorySeparatorChar + "Legalis.exe";
+                            legalisPath.Close();
 
                         }
                         else
@@ -607,6 +606,7 @@ namespace FENLETEC.Melon
                             if (legalisPath != null)
                             {
                                 run = (string)legalisPath.GetValue("Bin folder") + Path.DirectorySeparatorChar + "LegalisNC.exe";
+                                legalisPath.Close();
                             }
                             else
                             {
@@ -615,6 +615,7 @@ namespace FENLETEC.Melon
                                 if (legalisPath != null)
                                 {
                                     run = (string)legalisPath.GetValue("Bin folder") + Path.DirectorySeparatorChar + "LegalisIC.exe";
+                                    legalisPath.Close();
                                 }
                                 else
                                 {
