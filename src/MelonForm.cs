@@ -24,7 +24,7 @@ namespace FENLETEC.Melon
         private GroupBox groupBox1;
         private Label label1;
         private NotifyIcon melonNotifyIcon;
-        private ContextMenuStrip tryIconMenuStrip;
+        private ContextMenuStrip trayIconMenuStrip;
         private ToolStripMenuItem zamknijToolStripMenuItem;
         private ToolStripMenuItem ukryjToolStripMenuItem;
         private ToolStrip melonToolStrip;
@@ -60,7 +60,7 @@ namespace FENLETEC.Melon
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.label1 = new System.Windows.Forms.Label();
 			this.melonNotifyIcon = new System.Windows.Forms.NotifyIcon(this.components);
-			this.tryIconMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
+			this.trayIconMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.ukryjToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.zamknijToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.melonToolStrip = new System.Windows.Forms.ToolStrip();
@@ -73,7 +73,7 @@ namespace FENLETEC.Melon
 			this.oProgramieTSMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.groupBox1.SuspendLayout();
-			this.tryIconMenuStrip.SuspendLayout();
+			this.trayIconMenuStrip.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
 			this.melonMenuStrip.SuspendLayout();
 			this.SuspendLayout();
@@ -106,25 +106,25 @@ namespace FENLETEC.Melon
 			// 
 			// melonNotifyIcon
 			// 
-			this.melonNotifyIcon.ContextMenuStrip = this.tryIconMenuStrip;
+			this.melonNotifyIcon.ContextMenuStrip = this.trayIconMenuStrip;
 			this.melonNotifyIcon.Text = "Melon";
 			this.melonNotifyIcon.Visible = true;
 			this.melonNotifyIcon.MouseClick += new System.Windows.Forms.MouseEventHandler(this.MelonNotifyIcon_MouseClick);
 			// 
-			// tryIconMenuStrip
+			// trayIconMenuStrip
 			// 
-			this.tryIconMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.trayIconMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ukryjToolStripMenuItem,
             this.zamknijToolStripMenuItem});
-			this.tryIconMenuStrip.Name = "TryIconMenuStrip";
-			this.tryIconMenuStrip.Size = new System.Drawing.Size(122, 48);
+			this.trayIconMenuStrip.Name = "TrayIconMenuStrip";
+			this.trayIconMenuStrip.Size = new System.Drawing.Size(122, 48);
 			// 
 			// ukryjToolStripMenuItem
 			// 
 			this.ukryjToolStripMenuItem.Name = "ukryjToolStripMenuItem";
 			this.ukryjToolStripMenuItem.Size = new System.Drawing.Size(121, 22);
 			this.ukryjToolStripMenuItem.Text = "Ukryj";
-			this.ukryjToolStripMenuItem.Click += new System.EventHandler(this.schowajToolStripMenuItem_Click);
+			this.ukryjToolStripMenuItem.Click += new System.EventHandler(this.ukryjToolStripMenuItem_Click);
 			// 
 			// zamknijToolStripMenuItem
 			// 
@@ -145,8 +145,8 @@ namespace FENLETEC.Melon
 			this.melonToolStrip.Text = "M";
 			this.melonToolStrip.Visible = false;
 			this.melonToolStrip.DoubleClick += new System.EventHandler(this.MelonForm_DoubleClick);
-			this.melonToolStrip.MouseEnter += new System.EventHandler(this.StartMenuForm_MouseEnter);
-			this.melonToolStrip.MouseLeave += new System.EventHandler(this.StartMenuForm_MouseLeave);
+			this.melonToolStrip.MouseEnter += new System.EventHandler(this.MelonForm_MouseEnter);
+			this.melonToolStrip.MouseLeave += new System.EventHandler(this.MelonForm_MouseLeave);
 			// 
 			// melonWebBrowser
 			// 
@@ -231,11 +231,11 @@ namespace FENLETEC.Melon
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "NOTARIS";
-			this.MouseEnter += new System.EventHandler(this.StartMenuForm_MouseEnter);
+			this.MouseEnter += new System.EventHandler(this.MelonForm_MouseEnter);
 			this.DoubleClick += new System.EventHandler(this.MelonForm_DoubleClick);
-			this.MouseLeave += new System.EventHandler(this.StartMenuForm_MouseLeave);
+			this.MouseLeave += new System.EventHandler(this.MelonForm_MouseLeave);
 			this.groupBox1.ResumeLayout(false);
-			this.tryIconMenuStrip.ResumeLayout(false);
+			this.trayIconMenuStrip.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
 			this.melonMenuStrip.ResumeLayout(false);
 			this.melonMenuStrip.PerformLayout();
@@ -681,7 +681,7 @@ namespace FENLETEC.Melon
                 melonMenuStrip.Visible = false;
                 pictureBox1.Image = global::Melon.Properties.Resources.down1;
                 // This opens the bar right after folding, so the toolbar is visible at once.
-                StartMenuForm_MouseEnter(null, null);
+                MelonForm_MouseEnter(null, null);
             }
             else
             {
@@ -709,7 +709,7 @@ namespace FENLETEC.Melon
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void StartMenuForm_MouseEnter(object sender, EventArgs e)
+        private void MelonForm_MouseEnter(object sender, EventArgs e)
         {
             // A missing border marks the folded mode, and only then does the window grow or shrink
             // on hover.
@@ -728,7 +728,7 @@ namespace FENLETEC.Melon
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void StartMenuForm_MouseLeave(object sender, EventArgs e)
+        private void MelonForm_MouseLeave(object sender, EventArgs e)
         {
             if (this.FormBorderStyle == System.Windows.Forms.FormBorderStyle.None)
             {
@@ -758,7 +758,7 @@ namespace FENLETEC.Melon
             // Only a left click toggles the window. A right click opens the tray menu.
             if (e.Button.Equals(MouseButtons.Left))
             {
-                schowajToolStripMenuItem_Click(this, new EventArgs());
+                ukryjToolStripMenuItem_Click(this, new EventArgs());
             }
 
         }
@@ -768,7 +768,7 @@ namespace FENLETEC.Melon
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void schowajToolStripMenuItem_Click(object sender, EventArgs e)
+        private void ukryjToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
             if (this.Visible)

@@ -49,10 +49,10 @@ namespace Melon.Tests
             Assert.False(form.MainMenuStrip.Visible);
 
             // The pointer rests below the bar, so leaving it closes the bar.
-            Call(form, "StartMenuForm_MouseLeave", form, System.EventArgs.Empty);
+            Call(form, "MelonForm_MouseLeave", form, System.EventArgs.Empty);
             // The 1 px strip; Mono keeps a window at least 2 px high.
             Assert.InRange(form.Height, 1, 2);
-            Call(form, "StartMenuForm_MouseEnter", form, System.EventArgs.Empty);
+            Call(form, "MelonForm_MouseEnter", form, System.EventArgs.Empty);
             Assert.Equal(toolStrip.Height, form.Height);
 
             Call(form, "MelonForm_DoubleClick", form, System.EventArgs.Empty);
