@@ -325,10 +325,9 @@ namespace FENLETEC.Melon
                         case "windowToolTipText":
                             if (!(reader.IsEmptyElement))
                             {
-                                String text = reader.ReadString();
                                 // NotifyIcon limits its text to 63 characters. A longer value
                                 // throws ArgumentException.
-                                this.melonNotifyIcon.Text = text;
+                                this.melonNotifyIcon.Text = reader.ReadString();
                             }
                             break;
 
@@ -413,10 +412,9 @@ namespace FENLETEC.Melon
 
                             // This placeholder keeps ToRun aligned with buttons when a button has
                             // no "run" element.
-                            String encje = "";
-                            ToRun.Add(encje);
+                            ToRun.Add("");
 
-                            this.Controls.Add((System.Windows.Forms.Button)buttons[num]);
+                            this.Controls.Add(button);
 
                             //
                             // tsbutton
@@ -430,7 +428,7 @@ namespace FENLETEC.Melon
                             // This later assignment is the one that holds: pixels in the buttons'
                             // background color become transparent.
                             tsbutton.ImageTransparentColor = System.Drawing.Color.FromArgb(236, 242, 203);
-                            this.melonToolStrip.Items.Add((System.Windows.Forms.ToolStripButton)TSbuttons[num]);
+                            this.melonToolStrip.Items.Add(tsbutton);
 
                             //
                             // tsMenuItem
